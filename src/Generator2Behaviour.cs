@@ -111,8 +111,8 @@ public class Generator2Behaviour : MonoBehaviour {
 			}
 			break;
 		case BuildMode.Vertical:
-			// The drop end, option 4, cannot appear before RunMinimum vertical segments.
-			bieldableCount = currentSegment < RunMinimum ? 4 : 5;
+			// The drop end, option 4, cannot appear before DropMinimum vertical segments.
+			bieldableCount = currentSegment < DropMinimum ? 4 : 5;
 			switch(Random.Range(0,bieldableCount))
 			{
 			case 0:
