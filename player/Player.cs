@@ -90,10 +90,18 @@ public class Player
 			Engine.Frame(() => Engine.Send(robot, "OnTriggerEnter2D", touched));
 			break;
 		case "type":
+			if(!GUI.drawn.Exists(drawn => drawn.StartsWith("<")))
+			{
+				return "no text field on the screen\n";
+			}
 			GUI.typed = argument;
 			Engine.Frame(null);
 			break;
 		case "button":
+			if(!GUI.drawn.Contains("[" + argument + "]"))
+			{
+				return "no button " + argument + " on the screen\n";
+			}
 			GUI.clicked = argument;
 			Engine.Frame(null);
 			break;

@@ -103,6 +103,10 @@ public class GameTests
 		Assert.True(Physics2D.gravity.y > 0);
 		Assert.Equal(0.5f, hero.rigidbody2D.gravityScale);
 		Assert.Null(Play.Find("Gravity trigger"));
+		// The jump now goes down, and a second one is refused while it moves.
+		Play.Run("press Jump");
+		Play.Run("press Jump");
+		Assert.Equal(-5, hero.rigidbody2D.velocity.y, 3);
 		Play.Run("wait 1.1");
 		Assert.Equal(180, hero.transform.eulerAngles.z);
 		Assert.Equal(180, camera.eulerAngles.z);
@@ -190,7 +194,7 @@ public class GameTests
 		Play.Run("wait 0.02");
 		SpriteRenderer room = Play.Find("Room(Clone)").GetComponent<SpriteRenderer>();
 		List<string> colours = new List<string> { "100" };
-		for(int frame = 0; frame < 200 && colours.Count < 7; frame++)
+		for(int frame = 0; frame < 200 && colours.Count < 8; frame++)
 		{
 			Engine.Frame(null);
 			Color shared = GlobalColor.sceneColor;
@@ -201,6 +205,6 @@ public class GameTests
 			}
 			Assert.Equal(shared, room.color);
 		}
-		Assert.Equal(new[] { "100", "101", "001", "011", "010", "110", "100" }, colours);
+		Assert.Equal(new[] { "100", "101", "001", "011", "010", "110", "100", "101" }, colours);
 	}
 }

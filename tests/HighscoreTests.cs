@@ -9,6 +9,7 @@ public class HighscoreTests
 	static void Submit(string name, float score)
 	{
 		SpawningBehaviour.hiscore = score;
+		Play.Run("wait 0.02");
 		Play.Run("type " + name);
 		Play.Run("button Submit");
 	}
@@ -25,6 +26,7 @@ public class HighscoreTests
 		Play.Run("wait 168.2");
 		Play.Run("wait 3");
 		Play.Run("press Escape");
+		Play.Run("wait 0.02");
 		Play.Run("type Ann");
 		Play.Run("button Submit");
 		Assert.DoesNotContain("Your name", Play.Run("wait 0.02"));

@@ -137,6 +137,7 @@ public class MenuTests
 		Play.Begin(0);
 		GameObject music = Play.Find("Music");
 		Play.Run("click Highscores");
+		Play.Run("wait 0.02");
 		Play.Run("button Return");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains(music, Engine.live);

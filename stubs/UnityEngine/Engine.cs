@@ -83,6 +83,7 @@ namespace UnityEngine
 				}
 			}
 			joining.Clear();
+			GUI.drawn.Clear();
 			Application.loadedLevel = level;
 			buildLevel(level);
 			live.AddRange(joining);
