@@ -23,7 +23,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static Vector3 zero = new Vector3(0, 0, 0);
 		public static Vector3 right = new Vector3(1, 0, 0);
 		public static Vector3 down = new Vector3(0, -1, 0);
 
