@@ -26,9 +26,11 @@ public class GlobalColor : MonoBehaviour
 	void UpdateRainbow()
 	{
 		Color newColor = sceneColor;
-		float speed = rainbowSpeed * Time.deltaTime;
+		float rest = rainbowSpeed * Time.deltaTime;
+		float speed;
 		do
 		{
+			speed = Mathf.Min(1,rest);
 			switch(rainbowStage)
 			{
 			case 0:
@@ -76,8 +78,8 @@ public class GlobalColor : MonoBehaviour
 			}
 			// A step larger than 1 is split into parts of at most 1, so a long frame can finish a
 			// stage and move into the next.
-			speed -= Mathf.Min(1,speed);
-		}while(speed > 1);
+			rest -= speed;
+		}while(rest > 0);
 		
 		sceneColor = newColor;
 	}

@@ -39,17 +39,17 @@ public class Highscore : MonoBehaviour {
 		{
 			return;
 		}
-		StreamReader reader = new StreamReader("hiscores");
-		for(int i = 0; i < 5; i++)
+		using(StreamReader reader = new StreamReader("hiscores"))
 		{
-			string line = reader.ReadLine();
-			// A comma inside a name moves the parsed score field, since only the first two fields
-			// are read.
-			string[] splitted = line.Split(',');
-			names[i] = splitted[0];
-			scores[i] = int.Parse(splitted[1]);
+			for(int i = 0; i < 5; i++)
+			{
+				string line = reader.ReadLine();
+				// The score follows the last comma, so a name may hold commas of its own.
+				int comma = line.LastIndexOf(',');
+				names[i] = line.Substring(0, comma);
+				scores[i] = int.Parse(line.Substring(comma + 1));
+			}
 		}
-		reader.Close();
 	}
 	
 	void AddScore(string Name,int Score)
@@ -94,8 +94,8 @@ public class Highscore : MonoBehaviour {
 		{
 			GUI.Label(new Rect(5,60+i*35,200,30),names[i] + ": " + scores[i]);
 		}
-		// Only a survival time above fifth place offers a name entry, rounded to whole seconds.
-		if(SpawningBehaviour.hiscore > scores[4])
+		// Only a survival time that, rounded to whole seconds, is above fifth place offers a name entry.
+		if(Mathf.RoundToInt(SpawningBehaviour.hiscore) > scores[4])
 		{
 			GUI.Label(new Rect(5,235,200,30),"Your name (" + Mathf.RoundToInt(SpawningBehaviour.hiscore) + "): ");
 			NameTyped = GUI.TextField(new Rect(210,235,200,30),NameTyped);

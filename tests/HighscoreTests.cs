@@ -27,14 +27,14 @@ public class HighscoreTests
 		Play.Run("wait 3");
 		Play.Run("press Escape");
 		Play.Run("wait 0.02");
-		Play.Run("type Ann");
+		Play.Run("type Ann, 2nd");
 		Play.Run("button Submit");
 		Assert.DoesNotContain("Your name", Play.Run("wait 0.02"));
-		Assert.Equal("Ann,3", File.ReadAllLines("hiscores")[0]);
+		Assert.Equal("Ann, 2nd,3", File.ReadAllLines("hiscores")[0]);
 		Play.Run("button Return");
 		Assert.Equal(-1, SpawningBehaviour.hiscore);
 		Play.Run("click Highscores");
-		Assert.Contains("gui Ann: 3", Play.Run("wait 0.02"));
+		Assert.Contains("gui Ann, 2nd: 3", Play.Run("wait 0.02"));
 	}
 
 	[Fact]
@@ -46,7 +46,7 @@ public class HighscoreTests
 		Submit("C", 20);
 		Submit("D", 5);
 		Submit("E", 1);
-		// Above fifth place, but 1 once rounded, so it beats no row.
+		// Above fifth place, but 1 once rounded, so it beats no row and no name is asked.
 		Submit("H", 1.3f);
 		Submit("F", 25);
 		Submit("G", 40);
