@@ -27,10 +27,9 @@ public class GlobalColor : MonoBehaviour
 	{
 		Color newColor = sceneColor;
 		float rest = rainbowSpeed * Time.deltaTime;
-		float speed;
 		do
 		{
-			speed = Mathf.Min(1,rest);
+			float speed = Mathf.Min(1,rest);
 			switch(rainbowStage)
 			{
 			case 0:
