@@ -18,14 +18,14 @@ public class CameraBehaviour : MonoBehaviour {
 			// away from the floor, so it flips with gravity.
 			transform.position = new Vector3(follow.position.x,follow.position.y +2 * -Mathf.Sign(Physics2D.gravity.y), transform.position.z);
 		}
-		RotateAccordingToGraivty();
+		RotateAccordingToGravity();
 	}
 	
 	/// <summary>
 	/// Eases the view to 0 degrees under normal gravity and 180 under flipped gravity, at
 	/// RotationSpeed degrees per second.
 	/// </summary>
-	void RotateAccordingToGraivty()
+	void RotateAccordingToGravity()
 	{
 		if(Physics2D.gravity.y < 0)
 		{

@@ -33,7 +33,7 @@ public class HeroMovement : MonoBehaviour
 		{
 		MovePlayer();
 		JumpCheck();
-		RotateAccordingToGraivty();
+		RotateAccordingToGravity();
 		}
 		animator.SetFloat("yVelocity", rigidbody2D.velocity.y);
 	}
@@ -69,7 +69,7 @@ public class HeroMovement : MonoBehaviour
 		}
 	}
 	
-	void RotateAccordingToGraivty()
+	void RotateAccordingToGravity()
 	{
 		if(Physics2D.gravity.y < 0)
 		{
