@@ -71,15 +71,15 @@ public class Generator2Behaviour : MonoBehaviour {
 	
 	void GeneratePiece()
 	{
-		int bieldableCount = 1;
+		int buildableCount = 1;
 		switch(buildMode)
 		{
 		case BuildMode.Normal:
 			// Only every third segment (2, 5, 8...) can get a hazard; others are always empty
 			// rooms. The drop piece, option 6, is allowed only after RunMinimum segments.
-			bieldableCount = currentSegment < RunMinimum ? 6 : 7;
-			bieldableCount = (currentSegment % 3 == 2) ? bieldableCount : 1;
-			switch(Random.Range(0,bieldableCount))
+			buildableCount = currentSegment < RunMinimum ? 6 : 7;
+			buildableCount = (currentSegment % 3 == 2) ? buildableCount : 1;
+			switch(Random.Range(0,buildableCount))
 			{
 			case 0:
 				// A background element is placed at the same point and does not move the build
@@ -112,8 +112,8 @@ public class Generator2Behaviour : MonoBehaviour {
 			break;
 		case BuildMode.Vertical:
 			// The drop end, option 4, cannot appear before DropMinimum vertical segments.
-			bieldableCount = currentSegment < DropMinimum ? 4 : 5;
-			switch(Random.Range(0,bieldableCount))
+			buildableCount = currentSegment < DropMinimum ? 4 : 5;
+			switch(Random.Range(0,buildableCount))
 			{
 			case 0:
 				SpawnPiece(emptyRoom);
