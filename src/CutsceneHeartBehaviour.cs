@@ -9,7 +9,7 @@ public class CutsceneHeartBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Translate(0,1* UpSpeed * Time.deltaTime,0);
+		transform.Translate(0,UpSpeed * Time.deltaTime,0);
 		// Removed once the shared cutscene clock passes 8.5 seconds.
 		if(CutsceneCameraBehaviour.CutsceneTime > 8.5f)
 		{
